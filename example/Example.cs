@@ -55,9 +55,10 @@ public static class Example
 
     static T Add<T>() where T : Component, new() => new GameObject(typeof(T).Name).AddComponent<T>();
 
-    static Transform Lane(float x)
+    static Transform Lane(street_tile tile, float x)
     {
         var lane = new GameObject("lane").transform;
+        lane.parent = tile.transform;
         lane.position = new Vector3(x, 0, 10);
         return lane;
     }
@@ -102,10 +103,10 @@ public static class Example
         tile.car2 = Make("car2", false).AddComponent<car_script>().gameObject;
         tile.car3 = Make("car3", false).AddComponent<car_script>().gameObject;
         tile.car4 = Make("car4", false).AddComponent<car_script>().gameObject;
-        tile.s1 = Lane(-6);
-        tile.s2 = Lane(-2);
-        tile.s3 = Lane(2);
-        tile.s4 = Lane(6);
+        tile.s1 = Lane(tile, -6);
+        tile.s2 = Lane(tile, -2);
+        tile.s3 = Lane(tile, 2);
+        tile.s4 = Lane(tile, 6);
         tile.cars.AddRange(new[] { 1, 2, 3, 4 });
         street = Add<street_spawning>();
         street.street_tile = tile.gameObject;

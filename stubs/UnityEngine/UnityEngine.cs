@@ -18,18 +18,37 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            if (obj is GameObject g) { g.destroyed = true; GameObject.scene.Remove(g); }
+            if (!(obj is GameObject g)) return;
+            g.destroyed = true;
+            GameObject.scene.Remove(g);
+            foreach (var child in g.Children()) Destroy(child);
         }
 
         public static void DontDestroyOnLoad(Object target) => target.kept = true;
 
-        // Prefabs are inactive objects; the copy is active and starts before its first Update.
+        // Prefabs are inactive objects. The copy is active, its children are copied with it, and
+        // what its components point to within the original points to the copies.
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
-            var copy = new GameObject(original.name + "(Clone)") { tag = original.tag };
+            var copies = new Dictionary<Object, Object>();
+            var copy = Copy(original, original.name + "(Clone)", copies);
+            foreach (var c in copies.Values.OfType<Component>())
+                foreach (var field in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (field.GetValue(c) is Object o && copies.TryGetValue(o, out var mapped)) field.SetValue(c, mapped);
+            copy.transform.parentTransform = null;
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            foreach (var c in original.components.Skip(1)) copy.Add((Component)c.MemberwiseClone());
+            return copy;
+        }
+
+        static GameObject Copy(GameObject original, string name, Dictionary<Object, Object> copies)
+        {
+            var copy = new GameObject(name) { tag = original.tag };
+            copy.components.Clear();
+            foreach (var c in original.components) copies[c] = copy.Add((Component)c.MemberwiseClone());
+            copy.transform = (Transform)copy.components[0];
+            copies[original] = copy;
+            foreach (var child in original.Children()) Copy(child, child.name, copies);
             return copy;
         }
 
@@ -53,6 +72,8 @@ namespace UnityEngine
         }
 
         public static GameObject Find(string name) => scene.FirstOrDefault(g => g.activeSelf && g.name == name);
+
+        internal GameObject[] Children() => scene.Where(g => g.transform.parentTransform == transform).ToArray();
 
         public void SetActive(bool value) => activeSelf = value;
 
@@ -96,12 +117,25 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        public Vector3 position;
+        internal Vector3 local;
+        internal Transform parentTransform;
         public Quaternion rotation;
-        public Transform parent;
+
+        public Vector3 position
+        {
+            get => parent ? parent.position + local : local;
+            set => local = parent ? value - parent.position : value;
+        }
+
+        // A new parent keeps the world position, as in the engine.
+        public Transform parent
+        {
+            get => parentTransform;
+            set { var world = position; parentTransform = value; position = world; }
+        }
 
         // Rotations are not modelled, so the object's own axes are the world's.
-        public void Translate(float x, float y, float z) => position = new Vector3(position.x + x, position.y + y, position.z + z);
+        public void Translate(float x, float y, float z) => position += new Vector3(x, y, z);
     }
 
     public class Behaviour : Component
@@ -199,6 +233,8 @@ namespace UnityEngine
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
+        public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+        public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
     }
 
     public struct Quaternion { }
