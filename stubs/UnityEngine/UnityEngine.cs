@@ -162,8 +162,7 @@ namespace UnityEngine
             else routines.Remove(r);
         }
 
-        static MonoBehaviour[] Running() =>
-            GameObject.scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToArray();
+        static MonoBehaviour[] Running() => FindObjectsOfType<MonoBehaviour>().Where(b => b.enabled).ToArray();
 
         static void StartNew()
         {
