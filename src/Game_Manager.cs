@@ -13,16 +13,16 @@ public class Game_Manager : MonoBehaviour {
 	public GameObject death_screen;
 	public GameObject complete_screen;
 	public AudioSource AS;
-	private bool gm = false;
-	private bool lc = false;
+	private bool is_game_over = false;
+	private bool is_level_complete = false;
 
 	public GameObject player;
 	public float counter = 0;
 
 	// Use this for initialization
 	void Start () {
-		gm = false;
-		lc = false;
+		is_game_over = false;
+		is_level_complete = false;
 		// AudioListener.volume is global and persists across scenes, so a previous muted or paused
 		// game would otherwise carry over.
 		AudioListener.volume = 1.0f;
@@ -68,7 +68,7 @@ public class Game_Manager : MonoBehaviour {
 	}
 
 	public void game_over(){
-		gm = true;
+		is_game_over = true;
 
 		Destroy (GameObject.Find("Flatbed"));
 		if (muted == false) {
@@ -80,10 +80,10 @@ public class Game_Manager : MonoBehaviour {
 	}
 
 	public void level_comp(){
-		// The lc guard stops repeated calls in one scene from raising progress twice.
-		if (lc == false) {
+		// This guard stops repeated calls in one scene from raising progress twice.
+		if (is_level_complete == false) {
 			Destroy (GameObject.Find("Flatbed"));
-			lc = true;
+			is_level_complete = true;
 			Debug.Log ("SUP");
 			complete_screen.SetActive (true);
 			// GetInt returns 0 for a missing key, so the first completion stores 1. Progress stops
