@@ -14,7 +14,7 @@ public class street_spawning : MonoBehaviour {
 	/// <summary>
 	/// The tile passed now is destroyed on the next call, keeping one old tile behind the player.
 	/// </summary>
-	public void next_spawn(GameObject C){
+	public void next_spawn(GameObject passed_tile){
 		if (current != null) {
 			Destroy (current);
 		} 
@@ -27,7 +27,7 @@ public class street_spawning : MonoBehaviour {
 		n_spawned++;
 
 
-		current = C;
+		current = passed_tile;
 	}
 	// Update is called once per frame
 	void Update () {

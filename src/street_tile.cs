@@ -24,38 +24,38 @@ public class street_tile : MonoBehaviour {
 			cars[randomIndex] = temp;
 		}
 		// Integer range gives 1 to 3 cars, taken from the first shuffled lanes.
-		int rnum = Random.Range (1, 4);
-		for (int i = 0; i < rnum; i++) {
+		int n_cars = Random.Range (1, 4);
+		for (int i = 0; i < n_cars; i++) {
 			spawn_at (cars [i]);
 		}
 	}
-	public void spawn_at(int num){
+	public void spawn_at(int lane){
 		// Exclusive upper bound, so car_type is 1 to 4.
 		int car_type = Random.Range (1, 5);
-		GameObject car__ = car1;
+		GameObject car = car1;
 
 		if (car_type == 1) {
-			car__ = car1;
+			car = car1;
 		}
 		if (car_type == 2) {
-			car__ = car2;
+			car = car2;
 		}
 		if (car_type == 3) {
-			car__ = car3;
+			car = car3;
 		}
 		if (car_type == 4) {
-			car__ = car4;
+			car = car4;
 		}
 
 		// Only lane numbers 1 to 4 spawn anything; other values produce no car.
-		if (num == 1)
-			Instantiate (car__, s1.position, s1.rotation);
-		if (num == 2)
-			Instantiate (car__,s2.position, s2.rotation);
-		if (num == 3)
-			Instantiate (car__,s3.position, s3.rotation);
-		if (num == 4)
-			Instantiate (car__,s4.position, s4.rotation);
+		if (lane == 1)
+			Instantiate (car, s1.position, s1.rotation);
+		if (lane == 2)
+			Instantiate (car,s2.position, s2.rotation);
+		if (lane == 3)
+			Instantiate (car,s3.position, s3.rotation);
+		if (lane == 4)
+			Instantiate (car,s4.position, s4.rotation);
 	}
 
 	// Update is called once per frame
